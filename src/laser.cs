@@ -18,11 +18,8 @@ public class laser : MonoBehaviour {
     }
     void CheckPosition()
     {
-        Vector3 pos = transform.position;
-        float y = pos.y;
-
         // Removes bullets past the top edge, just above the enemy spawn height of 5.
-        if (y > 5.4)
+        if (transform.position.y > 5.4)
         {
             Destroy(this.gameObject);
         }

@@ -56,12 +56,8 @@ public class mouse : MonoBehaviour {
 
     void CheckPosition()
     {
-        Vector3 pos = transform.position;
-        float y = pos.y;
-
-
         // Enemies that pass the bottom are removed without ending the game.
-        if (y < -5.0f)
+        if (transform.position.y < -5.0f)
         {
             Destroy(this.gameObject);
         }
