@@ -18,9 +18,9 @@ public class ship : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Space)) //총알
         {
             // Spawns 0.6 units above the ship to clear its own collider.
-            Vector3 bullt=gameObject.transform.position+new Vector3(0,0.6f,0); 
+            Vector3 bulletPosition=gameObject.transform.position+new Vector3(0,0.6f,0); 
 
-            Instantiate(Bullet, bullt, gameObject.transform.rotation);
+            Instantiate(Bullet, bulletPosition, gameObject.transform.rotation);
             
         }
     }
